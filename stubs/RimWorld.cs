@@ -1,4 +1,4 @@
-// Stands in for the game's own assembly, which no registry serves: only what this mod calls.
+// Stands in for the game's assembly, which no registry serves: only what the mod calls.
 using System.Collections.Generic;
 
 namespace Verse
@@ -10,30 +10,25 @@ namespace Verse
     public class Pawn_HealthTracker { public HediffSet hediffSet = new HediffSet(); }
     public class RaceProperties { public bool Humanlike; }
     public class Pawn { public Pawn_HealthTracker health = new Pawn_HealthTracker(); public RaceProperties RaceProps; }
-
     public static class DefDatabase<T> where T : Def
     {
-        private static readonly Dictionary<string, T> defs = new Dictionary<string, T>();
+        static readonly Dictionary<string, T> defs = new Dictionary<string, T>();
         public static void Add(T def) { defs[def.defName] = def; }
-        public static T GetNamedSilentFail(string defName) { T def; return defs.TryGetValue(defName, out def) ? def : null; }
+        public static T GetNamedSilentFail(string name) { return defs.TryGetValue(name, out T def) ? def : null; }
     }
 }
 
 namespace RimWorld
 {
-    using Verse;
-
     public struct ThoughtState
     {
-        public bool Active;
-        public int StageIndex;
-        public static ThoughtState Inactive { get { return new ThoughtState(); } }
-        public static ThoughtState ActiveAtStage(int stageIndex) { return new ThoughtState { Active = true, StageIndex = stageIndex }; }
+        public bool Active; public int StageIndex;
+        public static readonly ThoughtState Inactive;
+        public static ThoughtState ActiveAtStage(int i) { return new ThoughtState { Active = true, StageIndex = i }; }
     }
-
     public abstract class ThoughtWorker
     {
-        public ThoughtState CurrentState(Pawn p) { return CurrentStateInternal(p); }
-        protected abstract ThoughtState CurrentStateInternal(Pawn p);
+        public ThoughtState CurrentState(Verse.Pawn p) { return CurrentStateInternal(p); }
+        protected abstract ThoughtState CurrentStateInternal(Verse.Pawn p);
     }
 }

@@ -1,57 +1,42 @@
-using System;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using RimWorld;
-using SimpleShitExpanded;
 using Verse;
 using Xunit;
 
-public class ThoughtWorkerHasShitBionicsTests
+public class ThoughtWorkerTests
 {
-    // The worker caches the defs once for good, so every test shares the shipped Defs, registered first.
-    private static readonly XElement Defs = XElement.Load(Path.Combine(AppContext.BaseDirectory, "ShitBionics.xml"));
+    static readonly XElement Defs = XElement.Load("../../../../Defs/ShitBionics.xml");
+    static readonly string[] Names = Defs.Elements("HediffDef").Select(h => h.Element("defName").Value).ToArray();
+    static readonly ThoughtWorker Worker = (ThoughtWorker)System.Activator.CreateInstance(typeof(SimpleShitExpanded.ThoughtWorker_HasShitBionics).Assembly.GetType(Defs.Descendants("workerClass").First().Value));
 
-    static ThoughtWorkerHasShitBionicsTests()
+    // Once: the worker caches defs for good.
+    static ThoughtWorkerTests()
     {
-        foreach (XElement h in Defs.Elements("HediffDef"))
-            DefDatabase<HediffDef>.Add(new HediffDef { defName = h.Element("defName").Value });
+        foreach (string name in Names) DefDatabase<HediffDef>.Add(new HediffDef { defName = name });
     }
 
-    private static Pawn MakePawn(bool humanlike, params string[] names)
+    static ThoughtState Evaluate(bool humanlike, params string[] names)
     {
         Pawn pawn = new Pawn { RaceProps = new RaceProperties { Humanlike = humanlike } };
         foreach (string name in names)
-            pawn.health.hediffSet.hediffs.Add(new Hediff { def = name == null ? null : DefDatabase<HediffDef>.GetNamedSilentFail(name) ?? new HediffDef { defName = name } });
-        return pawn;
-    }
-
-    private static ThoughtState Evaluate(bool humanlike, params string[] names) =>
-        new ThoughtWorker_HasShitBionics().CurrentState(MakePawn(humanlike, names));
-
-    [Fact]
-    public void ThoughtDefsWorkerGivesStageOneForTwoShitBionics()
-    {
-        XElement thought = Defs.Element("ThoughtDef");
-        Type workerClass = typeof(ThoughtWorker_HasShitBionics).Assembly.GetType(thought.Element("workerClass").Value, true);
-        ThoughtState state = ((ThoughtWorker)Activator.CreateInstance(workerClass)).CurrentState(MakePawn(true, "FSE_ShitEye", "FSE_ShitJaw"));
-        Assert.True(state.Active);
-        Assert.Equal(1, state.StageIndex);
-        Assert.Equal(5, thought.Element("stages").Elements("li").Count());
+            pawn.health.hediffSet.hediffs.Add(new Hediff { def = name == null ? null : DefDatabase<HediffDef>.GetNamedSilentFail(name) ?? new HediffDef() });
+        return Worker.CurrentState(pawn);
     }
 
     [Fact]
-    public void CountsEachMatchAndNothingElseUpToStageFour()
+    public void TwoShitBionicsGiveStageOne()
     {
-        Assert.Equal(1, Evaluate(true, "FSE_ShitArm", "FSE_ShitArm").StageIndex);
-        Assert.Equal(0, Evaluate(true, "FSE_ShitArm", "Flu", null).StageIndex);
-        Assert.Equal(4, Evaluate(true, "FSE_ShitEye", "FSE_ShitArm", "FSE_ShitLeg", "FSE_ShitSpine", "FSE_ShitHeart", "FSE_ShitStomach", "FSE_ShitEar").StageIndex);
+        Assert.Equal(1, Evaluate(true, Names[0], Names[8]).StageIndex);
+        Assert.Equal(5, Defs.Descendants("li").Count());
     }
 
     [Fact]
-    public void NoMatchOrAPawnThatIsNotHumanlikeGivesNoThought()
+    public void CountsEachMatchOnlyUpToStageFourForHumanlikes()
     {
-        Assert.False(Evaluate(true, "Flu").Active);
-        Assert.False(Evaluate(false, "FSE_ShitEye").Active);
+        Assert.Equal(1, Evaluate(true, Names[1], Names[1], "Flu", null).StageIndex);
+        Assert.Equal(4, Evaluate(true, Names.Take(7).ToArray()).StageIndex);
+        Assert.False(Evaluate(true).Active);
+        Assert.False(Evaluate(false, Names[0]).Active);
     }
 }
